@@ -46,7 +46,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             // The repository fills total through the ref argument alongside the returned page.
             IList<Cargo> cargos = _baseRepositorio.Select(
                 ref total,
-                predicate: predicate,
+                expression: predicate,
                 orderBy: cargoOrdenacao?.GetOrdenacao(),
                 includes: ReadCargoDto.GetIncludes,
                 paginacaoFiltro);

@@ -36,7 +36,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
 
             // No ordering is passed here, so the row order is whatever the repository returns when
             // orderBy is null.
-            var lista = _baseRepositorio.Select(out qtdRegistrosTotal, expression: filtro, orderBy: null, ReadEmpresaDepartamentoDto.GetIncludes, paginacaoFiltro);
+            var lista = _baseRepositorio.Select(ref qtdRegistrosTotal, expression: filtro, orderBy: null, ReadEmpresaDepartamentoDto.GetIncludes, paginacaoFiltro);
             // Without paging the response reports page 0 and size 0 alongside the total count.
             return new RespostaPaginada<ReadEmpresaDepartamentoDto>(qtdRegistrosTotal, paginacaoFiltroDto?.Pagina ?? 0, paginacaoFiltroDto?.TamanhoPagina ?? 0, _mapper.Map<List<ReadEmpresaDepartamentoDto>>(lista));
         }

@@ -37,7 +37,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             };
             int qtdRegistrosTotal = 0;
 
-            var lista = _baseRepositorio.Select(out qtdRegistrosTotal, expression: filtroExpression, orderBy: ordenacaoConvertido?.GetOrdenacao(), ReadEmpresaDto.GetIncludes, paginacaoFiltroConvertido);
+            var lista = _baseRepositorio.Select(ref qtdRegistrosTotal, expression: filtroExpression, orderBy: ordenacaoConvertido?.GetOrdenacao(), ReadEmpresaDto.GetIncludes, paginacaoFiltroConvertido);
             // The echoed page and size come from the converted filter; both are 0 when no paging
             // was requested.
             return new RespostaPaginada<ReadEmpresaDto>(qtdRegistrosTotal, paginacaoFiltroConvertido?.Pagina ?? 0, paginacaoFiltroConvertido?.TamanhoPagina ?? 0, _mapper.Map<List<ReadEmpresaDto>>(lista));

@@ -43,7 +43,7 @@ public class NotificacaoServico : BaseGeraLogServico<Notificacao>, INotificacaoS
 		notificacaoOrdenacao ??= new NotificacaoOrdenacao { OrdenarPor = CampoOrdenacaoNotificacao.Id, IsDecrescente = true };
 
 		var totalRegistros = 0;
-		var notificacoes = _baseRepositorio.Select(out totalRegistros, expressao, notificacaoOrdenacao?.GetOrdenacao(), ReadNotificacaoDto.GetIncludes, paginacaoFiltro);
+		var notificacoes = _baseRepositorio.Select(ref totalRegistros, expressao, notificacaoOrdenacao?.GetOrdenacao(), ReadNotificacaoDto.GetIncludes, paginacaoFiltro);
 
 		// Without paging, page and page size are reported as 0 while the total still counts every
 		// matching record.

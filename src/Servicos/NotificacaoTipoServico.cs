@@ -35,7 +35,7 @@ public class NotificacaoTipoServico : BaseGeraLogServico<NotificacaoTipo>, INoti
 		// Unlike notifications, no default ordering applies here, so order without one is whatever
 		// the repository returns.
 		var totalRegistros = 0;
-		var notificacaoTipoPerfilNotificacoes = _baseRepositorio.Select(out totalRegistros, expressao, notificacaoTipoOrdenacao?.GetOrdenacao(), ReadNotificacaoTipoDto.GetIncludes, paginacaoFiltro);
+		var notificacaoTipoPerfilNotificacoes = _baseRepositorio.Select(ref totalRegistros, expressao, notificacaoTipoOrdenacao?.GetOrdenacao(), ReadNotificacaoTipoDto.GetIncludes, paginacaoFiltro);
 
 		// Page and page size fall back to 0 when no paging is requested; the total always reflects
 		// all matches.

@@ -7,7 +7,6 @@ using ValriRex.Foco.Backend.DTOs.Filtros;
 using ValriRex.Foco.Backend.DTOs.Interfaces.Servicos;
 using ValriRex.Foco.Backend.DTOs.Ordenacoes;
 using ValriRex.Foco.Backend.Servicos.Validadores;
-using ValriRex.Utilitarios.Backend.Constantes;
 using ValriRex.Utilitarios.Backend.Funcoes;
 using System.Linq.Expressions;
 

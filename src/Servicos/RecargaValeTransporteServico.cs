@@ -10,7 +10,6 @@ using ValriRex.Utilitarios.Backend.Funcoes;
 using ValriRex.Utilitarios.Backend.Modelos;
 using System.Linq.Expressions;
 using ValriRex.Foco.Backend.Dominio.Filtros;
-using ValriRex.Foco.Backend.DTOs.Filtros.Base;
 
 namespace ValriRex.Foco.Backend.Servicos.Servicos
 {
@@ -156,7 +155,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
 			// × trips per day across that group. Example: two lines of 4.40×2 and 5.00×2 give
 			// 18.80 per day.
 			var listaItem = listaFuncionarioValeTransporte.GroupBy(
-			valeTransporte => new { valeTransporte.Idfuncionario, valeTransporte.Idtipocartao, valeTransporte.Numerocartao },
+			valeTransporte => new { valeTransporte.Idfuncionario, valeTransporte.Idtipocartao, valeTransporte.Numerocartao }).Select(
 			(grupo) => new CreateRecargaValeTransporteItemDto()
 			{
 				IdFuncionario = grupo.Key.Idfuncionario,

@@ -46,11 +46,11 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
 
             int totalRegistros = 0;
 
-            // The total comes back through the out parameter.
+            // The total comes back through the ref argument.
             IList<UsuarioPerfilNotificacao> experiencias = _baseRepositorio.Select(
-                total: out totalRegistros,
-                where: where,
-                order: perfilNotificacaoOrdenacao?.GetOrdenacao(),
+                total: ref totalRegistros,
+                expression: where,
+                orderBy: perfilNotificacaoOrdenacao?.GetOrdenacao(),
                 includes: ReadUsuarioPerfilNotificacaoDto.GetIncludes,
                 paginacao: paginacaoFiltro
             );

@@ -31,8 +31,7 @@ public class FuncionarioDependenteValidador : AbstractValidator<FuncionarioDepen
 
         RuleFor(c => c.Ativo).NotNull().WithMessage("O campo 'Ativo' não pode ser nulo");
 
-        // Every date is at least DateTime.MinValue, so this rule always passes.
-        RuleFor(r => r.Datanascimento).GreaterThanOrEqualTo(DateTime.MinValue)
+        RuleFor(r => r.Datanascimento).GreaterThan(DateTime.MinValue)
             .WithMessage($"O campo 'Data Nascimento' não atende a condição: Maior que {DateTime.MinValue.ToString("dd/MM/yyy")}");
     }
 }

@@ -7,9 +7,8 @@ public class NotificacaoValidador : AbstractValidator<Notificacao>
 {
     public NotificacaoValidador()
     {
-        // The message names 'Notificação' although the rule checks the user id.
         RuleFor(r => r.IdUsuario)
-            .NotNull().WithMessage("O campo 'Notificação' não pode ser nulo.");
+            .NotNull().WithMessage("O campo 'Usuário' não pode ser nulo.");
 
         // NotEmpty already rejects null and a default date, so the NotNull after it only adds a
         // second message.

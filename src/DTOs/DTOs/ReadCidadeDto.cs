@@ -1,0 +1,8 @@
+namespace ValriRex.Foco.Backend.DTOs.DTOs;
+
+public class ReadCidadeDto
+{
+    public int IdCidade { get; set; }
+    public string? Nome { get; set; }
+    public string? Uf { get; set; }
+}

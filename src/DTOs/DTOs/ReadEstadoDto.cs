@@ -1,0 +1,9 @@
+namespace ValriRex.Foco.Backend.DTOs.DTOs;
+
+public class ReadEstadoDto
+{
+    public int IdEstado { get; set; }
+    public string? Nome { get; set; }
+    public string? Uf { get; set; }
+    public int? IdPais { get; set; }
+}

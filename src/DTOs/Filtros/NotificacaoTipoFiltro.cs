@@ -1,0 +1,6 @@
+namespace ValriRex.Foco.Backend.DTOs.Filtros;
+
+public class NotificacaoTipoFiltro
+{
+    public bool? Ativo { get; set; }
+}

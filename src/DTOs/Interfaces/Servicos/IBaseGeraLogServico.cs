@@ -1,0 +1,19 @@
+using FluentValidation;
+using ValriRex.Utilitarios.Backend.Funcoes;
+
+namespace ValriRex.Foco.Backend.DTOs.Interfaces.Servicos
+{
+    public interface IBaseGeraLogServico<TEntity>
+        where TEntity : class
+    {
+        Result Insert<TInputDto, TValidator>(TInputDto inputModel, int? idUsuario)
+            where TInputDto : class
+            where TValidator : AbstractValidator<TEntity>;
+
+        Result Update<TInputDto, TValidator>(TInputDto inputDto, TEntity entity, int id, int? idUsuario)
+            where TInputDto : class
+            where TValidator : AbstractValidator<TEntity>;
+
+        void Delete(TEntity entity, int? idUsuario);
+    }
+}

@@ -1,0 +1,6 @@
+namespace ValriRex.Foco.Backend.DTOs.Ordenacoes;
+
+public enum CampoOrdenacaoUsuarioPerfilPermissao
+{
+    IdUsuarioPerfilPermissao
+}
