@@ -20,7 +20,7 @@ public class BaseGeraLogRepositorio<T> : BaseRepositorio<T>, IBaseGeraLogReposit
     public void Insert(T entity, int? idUsuario)
     {
         Insert(entity);
-        GravarLog(entity, idUsuario, "Inserido: " + Valores(entity));
+        GravarLog(Chave(entity), idUsuario, "Inserido: " + Valores(entity));
     }
 
     public void Update(T entity, T entityAntes, int id, int? idUsuario)
@@ -31,7 +31,7 @@ public class BaseGeraLogRepositorio<T> : BaseRepositorio<T>, IBaseGeraLogReposit
             .Select(campo => $"{campo.Name}: {campo.Antes} -> {campo.Depois}");
         var descricao = "Alterado: " + string.Join("; ", alteracoes);
         Update(entity);
-        GravarLog(entity, idUsuario, descricao);
+        GravarLog(Chave(entity), idUsuario, descricao);
     }
 
     public void Delete(T entity, int? idUsuario)
@@ -39,7 +39,7 @@ public class BaseGeraLogRepositorio<T> : BaseRepositorio<T>, IBaseGeraLogReposit
         var descricao = "Excluído: " + Valores(entity);
         var chave = Chave(entity);
         Delete(entity);
-        GravarLog(entity, idUsuario, descricao, chave);
+        GravarLog(chave, idUsuario, descricao);
     }
 
     public T? SelectById(int id)
@@ -49,33 +49,24 @@ public class BaseGeraLogRepositorio<T> : BaseRepositorio<T>, IBaseGeraLogReposit
 
     public T? SelectFirst(Expression<Func<T, bool>> where, IEnumerable<string>? includes = null)
     {
-        return Consulta(includes).FirstOrDefault(where);
+        return Consulta(where, includes).FirstOrDefault();
     }
 
     public int SelectCount(Expression<Func<T, bool>>? where = null)
     {
-        return where is null ? _context.Set<T>().Count() : _context.Set<T>().Count(where);
+        return Consulta(where, null).Count();
     }
 
     public IList<T> Select(Expression<Func<T, bool>>? where = null, Func<IQueryable<T>, IOrderedQueryable<T>>? orderBy = null, IEnumerable<string>? includes = null)
     {
-        int total = 0;
-        return Select(ref total, where, orderBy, includes);
+        return Ordenar(Consulta(where, includes), orderBy).ToList();
     }
 
     public IList<T> Select(ref int total, Expression<Func<T, bool>>? expression = null, Func<IQueryable<T>, IOrderedQueryable<T>>? orderBy = null, IEnumerable<string>? includes = null, PaginacaoFiltro? paginacao = null)
     {
-        var consulta = Consulta(includes);
-        if (expression is not null)
-        {
-            consulta = consulta.Where(expression);
-        }
-
+        var consulta = Consulta(expression, includes);
         total = consulta.Count();
-        if (orderBy is not null)
-        {
-            consulta = orderBy(consulta);
-        }
+        consulta = Ordenar(consulta, orderBy);
 
         // Pagina counts from 1.
         if (paginacao is not null)
@@ -86,9 +77,15 @@ public class BaseGeraLogRepositorio<T> : BaseRepositorio<T>, IBaseGeraLogReposit
         return consulta.ToList();
     }
 
-    private IQueryable<T> Consulta(IEnumerable<string>? includes)
+    private IQueryable<T> Consulta(Expression<Func<T, bool>>? where, IEnumerable<string>? includes)
     {
-        return (includes ?? []).Aggregate(_context.Set<T>().AsQueryable(), (consulta, include) => consulta.Include(include));
+        var consulta = (includes ?? []).Aggregate(_context.Set<T>().AsQueryable(), (consulta, include) => consulta.Include(include));
+        return where is null ? consulta : consulta.Where(where);
+    }
+
+    private static IQueryable<T> Ordenar(IQueryable<T> consulta, Func<IQueryable<T>, IOrderedQueryable<T>>? orderBy)
+    {
+        return orderBy is null ? consulta : orderBy(consulta);
     }
 
     private string Valores(T entity)
@@ -102,14 +99,14 @@ public class BaseGeraLogRepositorio<T> : BaseRepositorio<T>, IBaseGeraLogReposit
         return string.Join(",", entry.Metadata.FindPrimaryKey()!.Properties.Select(propriedade => entry.Property(propriedade.Name).CurrentValue));
     }
 
-    private void GravarLog(T entity, int? idUsuario, string descricao, string? chave = null)
+    private void GravarLog(string chave, int? idUsuario, string descricao)
     {
         _context.Log.Add(new Log
         {
             Data = DateTime.Now,
             Idusuario = idUsuario,
             Descorigem = typeof(T).Name,
-            Idorigem = chave ?? Chave(entity),
+            Idorigem = chave,
             Descricao = descricao
         });
         _context.SaveChanges();

@@ -1,3 +1,4 @@
+using Microsoft.EntityFrameworkCore;
 using ValriRex.Foco.Backend.Dominio.Interfaces.Repositorios;
 
 namespace ValriRex.Foco.Backend.Repositorios;
@@ -20,9 +21,17 @@ public class BaseRepositorio<T> : IBaseRepositorio<T> where T : class
         _context.SaveChanges();
     }
 
+    /// <summary>
+    /// A tracked entity is saved as it is; only one the context does not track is attached, so that
+    /// the entities included with it are not written again.
+    /// </summary>
     public void Update(T entity)
     {
-        _context.Update(entity);
+        if (_context.Entry(entity).State == EntityState.Detached)
+        {
+            _context.Update(entity);
+        }
+
         _context.SaveChanges();
     }
 
