@@ -83,27 +83,27 @@ namespace ValriRex.Foco.Backend.Servicos.Validadores
             //Endereço
 
             RuleFor(c => c.EnderecoPessoaNavigation == null ? null : c.EnderecoPessoaNavigation.Bairro)
-               .MaximumLength(100).WithMessage("O campo 'Bairro' não atende a condição: Até 100 caracteres");
+               .MaximumLength(100).WithMessage("O campo 'Bairro' não atende a condição: Até 100 caracteres").OverridePropertyName("EnderecoPessoaNavigation.Bairro");
 
             // The null check lets an employee without an address skip these rules instead of
             // throwing while reading the property.
             RuleFor(c => c.EnderecoPessoaNavigation == null ? null : c.EnderecoPessoaNavigation.Rua)
-                .MaximumLength(60).WithMessage("O campo 'Rua' não atende a condição: Até 60 caracteres");
+                .MaximumLength(60).WithMessage("O campo 'Rua' não atende a condição: Até 60 caracteres").OverridePropertyName("EnderecoPessoaNavigation.Rua");
 
             RuleFor(c => c.EnderecoPessoaNavigation == null ? null : c.EnderecoPessoaNavigation.Numero)
-                .MaximumLength(10).WithMessage("O campo 'Numero' não atende a condição: Até 10 caracteres");
+                .MaximumLength(10).WithMessage("O campo 'Numero' não atende a condição: Até 10 caracteres").OverridePropertyName("EnderecoPessoaNavigation.Numero");
 
             RuleFor(c => c.EnderecoPessoaNavigation == null ? null : c.EnderecoPessoaNavigation.Complemento)
-                .MaximumLength(30).WithMessage("O campo 'Complemento' não atende a condição: Até 30 caracteres");
+                .MaximumLength(30).WithMessage("O campo 'Complemento' não atende a condição: Até 30 caracteres").OverridePropertyName("EnderecoPessoaNavigation.Complemento");
 
             RuleFor(c => c.EnderecoPessoaNavigation == null ? null : c.EnderecoPessoaNavigation.Cep)
-                .MaximumLength(9).WithMessage("O campo 'CEP' não atende a condição: Até 9 caracteres");
+                .MaximumLength(9).WithMessage("O campo 'CEP' não atende a condição: Até 9 caracteres").OverridePropertyName("EnderecoPessoaNavigation.Cep");
 
             // Exactly two characters when an address is present; a missing address or null UF
             // passes.
             RuleFor(c => c.EnderecoPessoaNavigation == null ? null : c.EnderecoPessoaNavigation.Uf)
                 .MinimumLength(2).WithMessage("O campo 'UF' não atende a condição: Necessário 2 caracteres")
-                .MaximumLength(2).WithMessage("O campo 'UF' não atende a condição: Necessário 2 caracteres");           
+                .MaximumLength(2).WithMessage("O campo 'UF' não atende a condição: Necessário 2 caracteres").OverridePropertyName("EnderecoPessoaNavigation.Uf");           
 
         }
     }

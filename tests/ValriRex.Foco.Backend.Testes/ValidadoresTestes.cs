@@ -31,6 +31,8 @@ public class ValidadoresTestes
             "O campo 'CEP' não atende a condição: Até 9 caracteres",
             "O campo 'UF' não atende a condição: Necessário 2 caracteres"
         }, Mensagens(new FuncionarioValidador(), funcionario));
+        Assert.Equal(new[] { "Nomecompleto", "Ctpsuf", "EnderecoPessoaNavigation.Cep", "EnderecoPessoaNavigation.Uf" },
+            new FuncionarioValidador().Validate(funcionario).Errors.Select(erro => erro.PropertyName));
     }
 
     [Fact]
