@@ -74,12 +74,12 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             return Result<ReadEmpresaDto>.ResultTipado(resultInsert);
         }
 
-        public Result<ReadEmpresaDto> Update(int idPerfil, UpdateEmpresaDto updateEmpresaDto, int? idUsuario)
+        public Result<ReadEmpresaDto> Update(int idEmp, UpdateEmpresaDto updateEmpresaDto, int? idUsuario)
         {
             // The current row is loaded with the read includes before the update; if none exists,
             // null is passed on to the base update, which decides the outcome.
-            var empresaDb = _baseRepositorio.SelectFirst(empresa => empresa.Idemp == idPerfil, includes: ReadEmpresaDto.GetIncludes);
-            var resultUpdate = Update<UpdateEmpresaDto, EmpresaValidador>(updateEmpresaDto, empresaDb, idPerfil, idUsuario);
+            var empresaDb = _baseRepositorio.SelectFirst(empresa => empresa.Idemp == idEmp, includes: ReadEmpresaDto.GetIncludes);
+            var resultUpdate = Update<UpdateEmpresaDto, EmpresaValidador>(updateEmpresaDto, empresaDb, idEmp, idUsuario);
 
             var empresa = (Empresa?)resultUpdate.Value;
             if (resultUpdate.IsSucesso && empresa != null)
@@ -93,9 +93,9 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             return Result<ReadEmpresaDto>.ResultTipado(resultUpdate);
         }
 
-        public Result Delete(int idPerfil, int? idUsuario)
+        public Result Delete(int idEmp, int? idUsuario)
         {
-            var empresa = _baseRepositorio.SelectById(idPerfil);
+            var empresa = _baseRepositorio.SelectById(idEmp);
             if (empresa == null)
             {
                 return Result.Falha($"EntidadeNaoEncontrada.{nameof(Empresa)}", "A entidade não foi encontrada.");

@@ -22,11 +22,11 @@ public class EstadoCivilServico : BaseGeraLogServico<EstadoCivil>, IEstadoCivilS
     }
 
     /// <summary>
-    /// The parameter is the marital status id; an unknown id is not checked here before mapping.
+    /// An unknown id is not checked here before mapping.
     /// </summary>
-    public ReadEstadoCivilDto GetById(int idEstadoServico)
+    public ReadEstadoCivilDto GetById(int idEstadoCivil)
     {
-        EstadoCivil estadoCivil = _baseRepositorio.SelectById(idEstadoServico);
+        EstadoCivil estadoCivil = _baseRepositorio.SelectById(idEstadoCivil);
         return _mapper.Map<ReadEstadoCivilDto>(estadoCivil);
     }
 }

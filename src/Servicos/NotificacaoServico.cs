@@ -104,12 +104,12 @@ public class NotificacaoServico : BaseGeraLogServico<Notificacao>, INotificacaoS
 	}
 	
 	/// <summary>
-	/// The parameter holds the notification id; a missing record yields a failure with code
-	/// "EntidadeNaoEncontrada.Notificacao" rather than an exception.
+	/// A missing record yields a failure with code "EntidadeNaoEncontrada.Notificacao" rather
+	/// than an exception.
 	/// </summary>
-	public Result Delete(int idFerias, int? idUsuario)
+	public Result Delete(int idNotificacao, int? idUsuario)
 	{
-		var notificacao = _baseRepositorio.SelectById(idFerias);
+		var notificacao = _baseRepositorio.SelectById(idNotificacao);
 
 		if (notificacao == null)
 		{

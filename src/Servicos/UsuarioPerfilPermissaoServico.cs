@@ -128,10 +128,10 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             return Result<ReadUsuarioPerfilPermissaoDto?>.ResultTipado(resultado);
         }
 
-        public Result Delete(int idFerias, int? idUsuario)
+        public Result Delete(int idUsuarioPerfilPermissao, int? idUsuario)
         {
             // A missing id gives a failure Result rather than an exception.
-            var entity = _baseRepositorio.SelectById(idFerias);
+            var entity = _baseRepositorio.SelectById(idUsuarioPerfilPermissao);
 
             if (entity == null)
             {

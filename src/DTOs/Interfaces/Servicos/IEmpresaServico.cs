@@ -15,8 +15,8 @@ namespace ValriRex.Foco.Backend.DTOs.Interfaces.Servicos
 
         Result<ReadEmpresaDto> Insert(CreateEmpresaDto createEmpresaDto, int? idUsuario);
 
-        Result<ReadEmpresaDto> Update(int idPerfil, UpdateEmpresaDto updateEmpresaDto, int? idUsuario);
+        Result<ReadEmpresaDto> Update(int idEmp, UpdateEmpresaDto updateEmpresaDto, int? idUsuario);
 
-        Result Delete(int idPerfil, int? idUsuario);
+        Result Delete(int idEmp, int? idUsuario);
     }
 }

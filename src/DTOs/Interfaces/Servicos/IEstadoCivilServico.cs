@@ -6,6 +6,6 @@ namespace ValriRex.Foco.Backend.DTOs.Interfaces.Servicos
     {
         IEnumerable<ReadEstadoCivilDto> GetTodos();
 
-        ReadEstadoCivilDto GetById(int idEstadoServico);
+        ReadEstadoCivilDto GetById(int idEstadoCivil);
     }
 }

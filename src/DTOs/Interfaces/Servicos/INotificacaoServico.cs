@@ -15,6 +15,6 @@ namespace ValriRex.Foco.Backend.DTOs.Interfaces.Servicos
 
         Result<ReadNotificacaoDto> Update(int idNotificacao, UpdateVisualizadoNotificacaoDto updateNotificacaoDto, int? idUsuario);
 
-        Result Delete(int idFerias, int? idUsuario);
+        Result Delete(int idNotificacao, int? idUsuario);
     }
 }

@@ -15,7 +15,7 @@ namespace ValriRex.Foco.Backend.DTOs.Interfaces.Servicos
 
         Result<ReadUsuarioPerfilPermissaoDto?> Update(int idUsuarioPerfilPermissao, UpdateUsuarioPerfilPermissaoDto updateUsuarioPerfilPermissaoDto, int? idUsuario);
 
-        Result Delete(int idFerias, int? idUsuario);
+        Result Delete(int idUsuarioPerfilPermissao, int? idUsuario);
 
         Result VerificarUsuarioPerfilExiste(int? idPerfil);
 
