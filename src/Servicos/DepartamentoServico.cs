@@ -22,8 +22,8 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             // A null filter lists every department; within a filter, a null Ativo or IdEmp drops
             // that condition, so only the fields given narrow the result.
             Expression<Func<Departamento, bool>>? filtro = departFiltro is null ? null : 
-                cargo => (departFiltro.Ativo == null || cargo.Ativo == departFiltro.Ativo)
-                    && (departFiltro.IdEmp == null || cargo.Empresadepartamentos.Any(empDepart => empDepart.Idemp == departFiltro.IdEmp));
+                departamento => (departFiltro.Ativo == null || departamento.Ativo == departFiltro.Ativo)
+                    && (departFiltro.IdEmp == null || departamento.Empresadepartamentos.Any(empDepart => empDepart.Idemp == departFiltro.IdEmp));
 
             // criar objeto de paginação
             PaginacaoFiltro? paginacao = paginaFiltroDto == null ? null : new PaginacaoFiltro(paginaFiltroDto.Pagina, paginaFiltroDto.TamanhoPagina);

@@ -35,21 +35,21 @@ public class NotificacaoTipoServico : BaseGeraLogServico<NotificacaoTipo>, INoti
 		// Unlike notifications, no default ordering applies here, so order without one is whatever
 		// the repository returns.
 		var totalRegistros = 0;
-		var notificacaoTipoPerfilNotificacoes = _baseRepositorio.Select(ref totalRegistros, expressao, notificacaoTipoOrdenacao?.GetOrdenacao(), ReadNotificacaoTipoDto.GetIncludes, paginacaoFiltro);
+		var notificacaoTipos = _baseRepositorio.Select(ref totalRegistros, expressao, notificacaoTipoOrdenacao?.GetOrdenacao(), ReadNotificacaoTipoDto.GetIncludes, paginacaoFiltro);
 
 		// Page and page size fall back to 0 when no paging is requested; the total always reflects
 		// all matches.
 		return new RespostaPaginada<ReadNotificacaoTipoDto>(totalRegistros, paginacaoFiltroDto?.Pagina ?? 0, paginacaoFiltroDto?.TamanhoPagina ?? 0,
-			_mapper.Map<List<ReadNotificacaoTipoDto>>(notificacaoTipoPerfilNotificacoes));
+			_mapper.Map<List<ReadNotificacaoTipoDto>>(notificacaoTipos));
 	}
 
 	public ReadNotificacaoTipoDto GetById(int idNotificacaoTipo)
 	{
 		// Lookup is by IdTipoNotificacao, the key of the type entity.
-		System.Linq.Expressions.Expression<Func<NotificacaoTipo, bool>> expressao = (notificacaoTipoPerfilNotificacao) => notificacaoTipoPerfilNotificacao.IdTipoNotificacao == idNotificacaoTipo;
+		System.Linq.Expressions.Expression<Func<NotificacaoTipo, bool>> expressao = (notificacaoTipo) => notificacaoTipo.IdTipoNotificacao == idNotificacaoTipo;
 
-		var notificacaoTipoPerfilNotificacao = _baseRepositorio.SelectFirst(expressao, ReadNotificacaoTipoDto.GetIncludes);
+		var notificacaoTipo = _baseRepositorio.SelectFirst(expressao, ReadNotificacaoTipoDto.GetIncludes);
 
-		return _mapper.Map<ReadNotificacaoTipoDto>(notificacaoTipoPerfilNotificacao);
+		return _mapper.Map<ReadNotificacaoTipoDto>(notificacaoTipo);
 	}
 }

@@ -203,13 +203,13 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
 		private IEnumerable<ReadFuncionarioFeriasDto> GetListaFerias(DateTime dataInicio, DateTime dataFim, int idEmp)
 		{
 			// Loads vacations within the top-up period for the same company, without paging.
-			var obj = _funcionarioFeriasServico.Get(new FuncionarioFeriasFiltro
+			var respostaFerias = _funcionarioFeriasServico.Get(new FuncionarioFeriasFiltro
 			{
 				DataMinimo = dataInicio,
 				DataMaximo = dataFim,
 				IdEmp = idEmp
 			}, null, null);
-			return obj.ListaOutputDto ?? new HashSet<ReadFuncionarioFeriasDto>();
+			return respostaFerias.ListaOutputDto ?? new HashSet<ReadFuncionarioFeriasDto>();
 		}
 
 		/// <summary>

@@ -47,7 +47,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             int totalRegistros = 0;
 
             // The total comes back through the ref argument.
-            IList<UsuarioPerfilNotificacao> experiencias = _baseRepositorio.Select(
+            IList<UsuarioPerfilNotificacao> perfilNotificacoes = _baseRepositorio.Select(
                 total: ref totalRegistros,
                 expression: where,
                 orderBy: perfilNotificacaoOrdenacao?.GetOrdenacao(),
@@ -60,7 +60,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
                 total: totalRegistros,
                 pagina: paginacaoFiltroDto?.Pagina ?? 0,
                 tamanhoPagina: paginacaoFiltroDto?.TamanhoPagina ?? 0,
-                dados: _mapper.Map<List<ReadUsuarioPerfilNotificacaoDto>>(experiencias)
+                dados: _mapper.Map<List<ReadUsuarioPerfilNotificacaoDto>>(perfilNotificacoes)
             );
         }
 
@@ -69,17 +69,17 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             // The lookup matches IdPerfilNotificacao.
             Expression<Func<UsuarioPerfilNotificacao, bool>> where = usuarioPerfilNotificacao => usuarioPerfilNotificacao.IdPerfilNotificacao == idPerfilNotificacao;
 
-            UsuarioPerfilNotificacao experiencia = _baseRepositorio.SelectFirst(where: where, includes: ReadUsuarioPerfilNotificacaoDto.GetIncludes);
+            UsuarioPerfilNotificacao perfilNotificacao = _baseRepositorio.SelectFirst(where: where, includes: ReadUsuarioPerfilNotificacaoDto.GetIncludes);
 
             // When no link has this id the repository result is passed to the mapper as it is.
-            return _mapper.Map<ReadUsuarioPerfilNotificacaoDto>(experiencia);
+            return _mapper.Map<ReadUsuarioPerfilNotificacaoDto>(perfilNotificacao);
         }
 
         public Result<ReadUsuarioPerfilNotificacaoDto> Insert(CreateUsuarioPerfilNotificacaoDto createPerfilNotificacaoDto, int? idUsuario)
         {
             // A profile may hold each notification type only once, so the pair of profile and
             // notification type is checked before inserting.
-            Expression<Func<UsuarioPerfilNotificacao, bool>> where = experiencia => experiencia.IdPerfil == createPerfilNotificacaoDto.IdPerfil && experiencia.IdTipoNotificacao == createPerfilNotificacaoDto.IdTipoNotificacao;
+            Expression<Func<UsuarioPerfilNotificacao, bool>> where = perfilNotificacao => perfilNotificacao.IdPerfil == createPerfilNotificacaoDto.IdPerfil && perfilNotificacao.IdTipoNotificacao == createPerfilNotificacaoDto.IdTipoNotificacao;
 
             // The duplicate check runs before validation, so a duplicate reports UniqueKey even if
             // other fields would also fail.
@@ -91,13 +91,13 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             // Validation and the log entry for idUsuario are handled by the base Insert.
             Result resultadoInsert = Insert<CreateUsuarioPerfilNotificacaoDto, UsuarioPerfilNotificacaoValidador>(createPerfilNotificacaoDto, idUsuario);
 
-            UsuarioPerfilNotificacao? experiencia = (UsuarioPerfilNotificacao?)resultadoInsert.Value;
+            UsuarioPerfilNotificacao? perfilNotificacao = (UsuarioPerfilNotificacao?)resultadoInsert.Value;
 
-            if (resultadoInsert.IsSucesso && experiencia != null)
+            if (resultadoInsert.IsSucesso && perfilNotificacao != null)
             {
                 // Reloaded by id so the response carries the related entities that GetIncludes
                 // loads.
-                return Result<ReadUsuarioPerfilNotificacaoDto>.Ok(GetById(experiencia.IdPerfilNotificacao));
+                return Result<ReadUsuarioPerfilNotificacaoDto>.Ok(GetById(perfilNotificacao.IdPerfilNotificacao));
             }
 
             // Validation or insert failures are passed on with their original errors.

@@ -14,12 +14,12 @@ public class EmpresaDepartamentoValidador : AbstractValidator<EmpresaDepartament
     /// </summary>
     public EmpresaDepartamentoValidador()
     {
-        RuleFor(empCargo => empCargo.Idemp)
+        RuleFor(empDepart => empDepart.Idemp)
             .Must(campo => campo > 0)
             .WithMessage("O campo 'IdEmp' não atende a condição: Maior que zero");
 
         // A zero or negative department id fails; existence of the department is not checked here.
-        RuleFor(empCargo => empCargo.Iddepartamento)
+        RuleFor(empDepart => empDepart.Iddepartamento)
             .Must(campo => campo > 0)
             .WithMessage("O campo 'IdDepartamento' não atende a condição: Maior que zero");
     }
