@@ -35,7 +35,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
 
             // With no paging object the page number and page size are reported as 0, while the
             // count still reflects all matching records.
-            return new RespostaPaginada<ReadDepartamentoDto>((int)countRegistros, (int)(paginaFiltroDto?.Pagina ?? 0), (int)(paginaFiltroDto?.TamanhoPagina ?? 0),
+            return new RespostaPaginada<ReadDepartamentoDto>(countRegistros, paginaFiltroDto?.Pagina ?? 0, paginaFiltroDto?.TamanhoPagina ?? 0,
                 _mapper.Map<List<ReadDepartamentoDto>>(departamentos)
             );
         }

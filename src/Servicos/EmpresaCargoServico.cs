@@ -39,7 +39,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             // with each row.
             var empresaCargos = _baseRepositorio.Select(ref countRegistros, filtro, includes: ReadEmpresaCargoDto.GetIncludes, paginacao: paginacao);
 
-            return new RespostaPaginada<ReadEmpresaCargoDto>((int)countRegistros, (int)(paginacaoFiltroDto?.Pagina ?? 0), (int)(paginacaoFiltroDto?.TamanhoPagina ?? 0),
+            return new RespostaPaginada<ReadEmpresaCargoDto>(countRegistros, paginacaoFiltroDto?.Pagina ?? 0, paginacaoFiltroDto?.TamanhoPagina ?? 0,
                 _mapper.Map<List<ReadEmpresaCargoDto>>(empresaCargos)
             );
         }

@@ -26,11 +26,11 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
             return _baseRepositorio.SelectFirst(empDepart => empDepart.Idemp == idEmp && empDepart.Iddepartamento == idDepartamento);
         }
 
-        public RespostaPaginada<ReadEmpresaDepartamentoDto> Get(EmpresaDepartamentoFiltro? empresaDepartamentoFiltro = default(EmpresaDepartamentoFiltro?), PaginacaoFiltroDto? paginacaoFiltroDto = null)
+        public RespostaPaginada<ReadEmpresaDepartamentoDto> Get(EmpresaDepartamentoFiltro? empresaDepartamentoFiltro = null, PaginacaoFiltroDto? paginacaoFiltroDto = null)
         {
             // Each filter field left null matches every row, so a filter with both ids null
             // returns the same rows as passing no filter at all.
-            var filtro = empresaDepartamentoFiltro is not null ? (empDepart) => (empresaDepartamentoFiltro.IdEmp == null || empDepart.Idemp == empresaDepartamentoFiltro.IdEmp) && (empresaDepartamentoFiltro.IdDepartamento == null || empDepart.Iddepartamento == empresaDepartamentoFiltro.IdDepartamento) : (Expression<Func<EmpresaDepartamento, bool>>?)null;
+            Expression<Func<EmpresaDepartamento, bool>>? filtro = empresaDepartamentoFiltro is not null ? (empDepart) => (empresaDepartamentoFiltro.IdEmp == null || empDepart.Idemp == empresaDepartamentoFiltro.IdEmp) && (empresaDepartamentoFiltro.IdDepartamento == null || empDepart.Iddepartamento == empresaDepartamentoFiltro.IdDepartamento) : null;
             var paginacaoFiltro = paginacaoFiltroDto == null ? null : new PaginacaoFiltro(paginacaoFiltroDto.Pagina, paginacaoFiltroDto.TamanhoPagina);
             int qtdRegistrosTotal = 0;
 

@@ -26,15 +26,11 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
         {
             // The name filter trims both sides before the substring test, so " Acme " and "Acme"
             // match the same rows; null fields are ignored.
-            var filtroExpression = filtro is not null ? (empresa) => (filtro.IdEmp == null || empresa.Idemp == filtro.IdEmp) && (filtro.Nome == null || empresa.Nome.Trim().Contains(filtro.Nome.Trim())) && (filtro.Ativo == null || empresa.Ativo == filtro.Ativo) : (Expression<Func<Empresa, bool>>?)null;
+            Expression<Func<Empresa, bool>>? filtroExpression = filtro is not null ? (empresa) => (filtro.IdEmp == null || empresa.Idemp == filtro.IdEmp) && (filtro.Nome == null || empresa.Nome.Trim().Contains(filtro.Nome.Trim())) && (filtro.Ativo == null || empresa.Ativo == filtro.Ativo) : null;
             var paginacaoFiltroConvertido = paginacaoFiltro == null ? null : new PaginacaoFiltro(paginacaoFiltro.Pagina, paginacaoFiltro.TamanhoPagina);
             // Without an explicit ordering the list is sorted by id descending, so the newest ids
             // come first and pages stay stable.
-            EmpresaOrdenacao ordenacaoConvertido = ordenacao switch
-            {
-                not null => ordenacao,
-                _ => new EmpresaOrdenacao { OrdenarPor = CampoOrdenacaoEmpresa.Id, IsDecrescente = true }
-            };
+            EmpresaOrdenacao ordenacaoConvertido = ordenacao ?? new EmpresaOrdenacao { OrdenarPor = CampoOrdenacaoEmpresa.Id, IsDecrescente = true };
             int qtdRegistrosTotal = 0;
 
             var lista = _baseRepositorio.Select(ref qtdRegistrosTotal, expression: filtroExpression, orderBy: ordenacaoConvertido?.GetOrdenacao(), ReadEmpresaDto.GetIncludes, paginacaoFiltroConvertido);
@@ -46,7 +42,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
         public IEnumerable<ReadEmpresaDto> Get(bool? ativo = null)
         {
             // A null ativo matches all companies, and true or false restricts to that state.
-            var filtro = (Expression<Func<Empresa, bool>>)(empresa => ativo == null || empresa.Ativo == ativo);
+            Expression<Func<Empresa, bool>> filtro = empresa => ativo == null || empresa.Ativo == ativo;
 
             var lista = _baseRepositorio.Select(filtro);
             return _mapper.Map<List<ReadEmpresaDto>>(lista);

@@ -1,4 +1,5 @@
 using AutoMapper;
+using System.Linq.Expressions;
 using ValriRex.Foco.Backend.Dominio.Entidades;
 using ValriRex.Foco.Backend.Dominio.Filtros;
 using ValriRex.Foco.Backend.Dominio.Interfaces.Repositorios;
@@ -23,14 +24,14 @@ public class FuncionarioFeriasServico : BaseGeraLogServico<FuncionarioFerias>, I
 	{
 		// Vacations that lie within the period (bounds inclusive) of the employees whose current
 		// position is in the company; each null field places no constraint.
-		var expressao = filtro == null
+		Expression<Func<FuncionarioFerias, bool>>? expressao = filtro == null
 			? null
-			: (System.Linq.Expressions.Expression<Func<FuncionarioFerias, bool>>)((ferias) =>
+			: (ferias) =>
 				(filtro.DataMinimo == null || ferias.DataInicio >= filtro.DataMinimo) &&
 				(filtro.DataMaximo == null || ferias.DataFim <= filtro.DataMaximo) &&
 				(filtro.IdEmp == null || (ferias.IdFuncionarioNavigation != null
 					&& ferias.IdFuncionarioNavigation.FuncionarioPosicaoAtivoNavigation != null
-					&& ferias.IdFuncionarioNavigation.FuncionarioPosicaoAtivoNavigation.Idemp == filtro.IdEmp)));
+					&& ferias.IdFuncionarioNavigation.FuncionarioPosicaoAtivoNavigation.Idemp == filtro.IdEmp));
 
 		var paginacaoFiltro = paginacaoFiltroDto == null
 			? null

@@ -8,6 +8,7 @@ using ValriRex.Foco.Backend.DTOs.Ordenacoes;
 using ValriRex.Foco.Backend.Servicos.Validadores;
 using ValriRex.Utilitarios.Backend.Funcoes;
 using AutoMapper;
+using System.Linq.Expressions;
 
 namespace ValriRex.Foco.Backend.Servicos.Servicos;
 
@@ -25,13 +26,13 @@ public class NotificacaoServico : BaseGeraLogServico<Notificacao>, INotificacaoS
 		// Each filter field left null places no constraint; with no filter object at all, no
 		// predicate is passed and every notification qualifies. Date bounds are inclusive on both
 		// ends.
-		var expressao = notificacaoFiltro == null
+		Expression<Func<Notificacao, bool>>? expressao = notificacaoFiltro == null
 			? null
-			: (System.Linq.Expressions.Expression<Func<Notificacao, bool>>)((notificacao) =>
+			: (notificacao) =>
 				(notificacaoFiltro.IdTipoNotificacao == null || notificacao.IdTipoNotificacao == notificacaoFiltro.IdTipoNotificacao) &&
 				(notificacaoFiltro.IdUsuario == null || notificacao.IdUsuario == notificacaoFiltro.IdUsuario) &&
 				(notificacaoFiltro.DataMinimo == null || notificacao.Data >= notificacaoFiltro.DataMinimo) &&
-				(notificacaoFiltro.DataMaximo == null || notificacao.Data <= notificacaoFiltro.DataMaximo));
+				(notificacaoFiltro.DataMaximo == null || notificacao.Data <= notificacaoFiltro.DataMaximo);
 
 		var paginacaoFiltro = paginacaoFiltroDto == null
 			? null
@@ -53,7 +54,7 @@ public class NotificacaoServico : BaseGeraLogServico<Notificacao>, INotificacaoS
 
 	public ReadNotificacaoDto GetById(int idNotificacao)
 	{
-		System.Linq.Expressions.Expression<Func<Notificacao, bool>> expressao = (notificacao) => notificacao.IdNotificacao == idNotificacao;
+		Expression<Func<Notificacao, bool>> expressao = (notificacao) => notificacao.IdNotificacao == idNotificacao;
 
 		var notificacao = _baseRepositorio.SelectFirst(expressao, ReadNotificacaoDto.GetIncludes);
 
@@ -82,7 +83,7 @@ public class NotificacaoServico : BaseGeraLogServico<Notificacao>, INotificacaoS
 
 	public Result<ReadNotificacaoDto> Update(int idNotificacao, UpdateVisualizadoNotificacaoDto updateNotificacaoDto, int? idUsuario)
 	{
-		System.Linq.Expressions.Expression<Func<Notificacao, bool>> expressao = (notificacao) => notificacao.IdNotificacao == idNotificacao;
+		Expression<Func<Notificacao, bool>> expressao = (notificacao) => notificacao.IdNotificacao == idNotificacao;
 
 		// The stored entity is loaded with the read includes and handed to the base Update, which
 		// receives both it and the id.

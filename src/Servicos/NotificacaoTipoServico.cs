@@ -7,6 +7,7 @@ using ValriRex.Foco.Backend.DTOs.Interfaces.Servicos;
 using ValriRex.Foco.Backend.DTOs.Ordenacoes;
 using ValriRex.Utilitarios.Backend.Funcoes;
 using AutoMapper;
+using System.Linq.Expressions;
 
 namespace ValriRex.Foco.Backend.Servicos.Servicos;
 
@@ -22,11 +23,10 @@ public class NotificacaoTipoServico : BaseGeraLogServico<NotificacaoTipo>, INoti
 		NotificacaoTipoOrdenacao? notificacaoTipoOrdenacao = null)
 	{
 		// A null Ativo matches types in both states; with no filter object every type qualifies.
-		var expressao = notificacaoTipoFiltro == null
+		Expression<Func<NotificacaoTipo, bool>>? expressao = notificacaoTipoFiltro == null
 			? null
-			: (System.Linq.Expressions.Expression<Func<NotificacaoTipo, bool>>)((notificacaoTipo) =>
-				(notificacaoTipoFiltro.Ativo == null || notificacaoTipo.Ativo == notificacaoTipoFiltro.Ativo)
-				);
+			: (notificacaoTipo) =>
+				(notificacaoTipoFiltro.Ativo == null || notificacaoTipo.Ativo == notificacaoTipoFiltro.Ativo);
 
 		var paginacaoFiltro = paginacaoFiltroDto == null
 			? null
@@ -46,7 +46,7 @@ public class NotificacaoTipoServico : BaseGeraLogServico<NotificacaoTipo>, INoti
 	public ReadNotificacaoTipoDto GetById(int idNotificacaoTipo)
 	{
 		// Lookup is by IdTipoNotificacao, the key of the type entity.
-		System.Linq.Expressions.Expression<Func<NotificacaoTipo, bool>> expressao = (notificacaoTipo) => notificacaoTipo.IdTipoNotificacao == idNotificacaoTipo;
+		Expression<Func<NotificacaoTipo, bool>> expressao = (notificacaoTipo) => notificacaoTipo.IdTipoNotificacao == idNotificacaoTipo;
 
 		var notificacaoTipo = _baseRepositorio.SelectFirst(expressao, ReadNotificacaoTipoDto.GetIncludes);
 

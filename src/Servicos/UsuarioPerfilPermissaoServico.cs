@@ -210,7 +210,7 @@ namespace ValriRex.Foco.Backend.Servicos.Servicos
                 // Paging is null here, so the check looks at every matching grant rather than one
                 // page.
                 var respostaConsulta = Get(
-                    new UsuarioPerfilPermissaoFiltro { IdPerfil = (int)idPerfil, IdPermissao = (int)idPermissao },
+                    new UsuarioPerfilPermissaoFiltro { IdPerfil = idPerfil, IdPermissao = idPermissao },
                     null,
                     null);
 
